@@ -38,7 +38,7 @@ public class KsiazkaController : Controller
             // id.
             string value = b.BibliotekaId.ToString();
             string text = b.Nazwa + ": " + b.Adres;
-            selectList.Add(new SelectListItem(value,text));
+            selectList.Add(new SelectListItem(text, value));
         }
         
         ViewBag.Biblioteki = selectList;
