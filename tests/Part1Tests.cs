@@ -7,7 +7,7 @@ using Xunit;
 
 public class Part1Tests
 {
-    readonly KsiazkaController controller = new();
+    readonly KsiazkaController controller = new() { ControllerContext = new() { HttpContext = new Microsoft.AspNetCore.Http.DefaultHttpContext() } };
 
     public Part1Tests() => new DBContext().Database.EnsureCreated();
 

@@ -13,6 +13,7 @@ namespace Kolokwium1.Controllers
         {
             DBContext db = new DBContext();
             var modul1 = db.biblioteka.ToList();
+            Response.RegisterForDispose(db);
             return View(modul1);
         }
 
