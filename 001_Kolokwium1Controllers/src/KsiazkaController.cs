@@ -12,9 +12,9 @@ namespace Kolokwium1.Controllers
         public IActionResult Index()
         {
             DBContext db = new DBContext();
-            var modul1 = db.biblioteka.ToList();
+            var model = db.biblioteka.ToList();
             Response.RegisterForDispose(db);
-            return View(modul1);
+            return View(model);
         }
 
         public IActionResult Add()
@@ -44,10 +44,10 @@ namespace Kolokwium1.Controllers
         {
             DBContext db = new DBContext();
             // A missing id gives a null model, so the confirmation view must handle null.
-            var modul = db.ksiazka.Where(p => p.Id == id).FirstOrDefault();
+            var model = db.ksiazka.Where(p => p.Id == id).FirstOrDefault();
 
 
-            return View(modul);
+            return View(model);
         }
 
         [HttpPost]
@@ -59,12 +59,12 @@ namespace Kolokwium1.Controllers
             if(choose == "Potwierdz")
             {
                 DBContext db = new DBContext();
-                var modul = db.ksiazka.Where(p => p.Id == id).FirstOrDefault();
+                var model = db.ksiazka.Where(p => p.Id == id).FirstOrDefault();
                 // A book already removed is skipped, so a repeated confirm still redirects
                 // cleanly.
-                if(modul != null)
+                if(model != null)
                 {
-                    db.ksiazka.Remove(modul);
+                    db.ksiazka.Remove(model);
                     db.SaveChanges();
                 }
 
